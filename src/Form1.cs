@@ -328,6 +328,13 @@ namespace WindowsApplication1
             }
         }
 
+        private void OpenFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
+        { // compare the chosen file with the uploaded image
+            byte[] file_buffer = My.MyProject.Computer.FileSystem.ReadAllBytes(OpenFileDialog1.FileName);
+            byte[] image_buffer = My.MyProject.Computer.FileSystem.ReadAllBytes(EEPROM_Image);
+            Label2.Text = System.Linq.Enumerable.SequenceEqual(file_buffer, image_buffer) ? "Match" : "No Match";
+        }
+
         public delegate void mydelegate(byte[] mybyte);
         public delegate void mydelegate2(int myint);
 
