@@ -23,7 +23,7 @@ public class FormTests
             .Invoke(dialog, new object[] { new System.ComponentModel.CancelEventArgs() });
     }
 
-    static string TempFile(params byte[] bytes)
+    internal static string TempFile(params byte[] bytes)
     {
         string path = Path.GetTempFileName();
         File.WriteAllBytes(path, bytes);

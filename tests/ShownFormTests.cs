@@ -20,13 +20,6 @@ public class ShownFormTests
         return bytes;
     }
 
-    static string Write(byte[] bytes)
-    {
-        string path = Path.GetTempFileName();
-        File.WriteAllBytes(path, bytes);
-        return path;
-    }
-
     // the job runs on the form as the program shows it; the form is closed after it
     static void Shown(Action<Form1> job)
     {
@@ -48,7 +41,7 @@ public class ShownFormTests
     static void LoadFile(Form1 form, byte cmd, byte[] bytes)
     {
         FormTests.SetField(form, "cmd", cmd);
-        FormTests.ChooseFile(form.OpenFileDialog2, Write(bytes));
+        FormTests.ChooseFile(form.OpenFileDialog2, FormTests.TempFile(bytes));
     }
 
     static void Upload(Form1 form)
