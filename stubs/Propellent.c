@@ -27,7 +27,8 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_t board;
 static int master = -1;
 static int powered, running, announcing;
-static int sent = -1; /* bytes of the EEPROM sent since "R", -1 when not sending */
+static int sent = -1; /* bytes of the image sent since "R", -1 when not sending */
+static int length; /* bytes of the image: its word at 8, at least the 32 bytes of its header */
 static unsigned char eeprom[EEPROM_SIZE];
 
 /* A pseudo-terminal has no modem lines: answer their requests with success. */
@@ -57,7 +58,7 @@ static long now_ms(void)
     return t.tv_sec * 1000L + t.tv_nsec / 1000000L;
 }
 
-/* The board: reads the port, announces "Elsavex" and sends the EEPROM on "R". */
+/* The board: reads the port, announces "Elsavex" and sends the image in the EEPROM on "R". */
 static void *run_board(void *unused)
 {
     char in[64];
@@ -76,16 +77,19 @@ static void *run_board(void *unused)
             xs = in[i] == 'x' ? xs + 1 : 0;
             if (xs >= 5)
                 announcing = 0;
-            if (in[i] == 'R' && running)
+            if (in[i] == 'R' && running) {
                 sent = 0;
+                length = eeprom[8] | eeprom[9] << 8;
+                length = length < 32 ? 32 : length > EEPROM_SIZE ? EEPROM_SIZE : length;
+            }
         }
         if (p.revents & POLLHUP) {
             sent = -1; /* the port is closed: nobody to send to */
         } else if (running && sent >= 0) {
-            n = write(master, eeprom + sent, EEPROM_SIZE - sent);
+            n = write(master, eeprom + sent, length - sent);
             if (n > 0)
                 sent += n;
-            if (sent == EEPROM_SIZE)
+            if (sent == length)
                 sent = -1;
         } else if (running && announcing && now_ms() - announced >= 100) {
             if (write(master, "Elsavex\n", 8) > 0)
