@@ -49,6 +49,7 @@ namespace WindowsApplication1
             // The path is the empty string and preferences are not stored, so the library uses its
             // defaults. The window handle is narrowed to 32 bits.
             Init((uint)(int)hwnd, false, mptr);
+            Marshal.FreeHGlobal(mptr);
         }
 
         private void Button1_Click(object sender, EventArgs e)
@@ -61,6 +62,7 @@ namespace WindowsApplication1
             // Command 1 sends the loader to the board. SearchPorts then looks for the line that
             // loader prints.
             DownLoad(msg, (byte)1);
+            Marshal.FreeHGlobal(msg);
             SearchPorts();
         }
 
@@ -239,17 +241,17 @@ namespace WindowsApplication1
                 // 32 within the resized buffer.
                 SerialPort1.Read(in_data, totalbytes, 32);
                 // The worker thread must not touch controls directly, so label and text box
-                // updates are marshalled to the UI thread through Invoke.
-                Label1.Invoke(ByteCounterd, new object[] { totalbytes });
+                // updates are marshalled to the UI thread through Invoke. The count takes in the
+                // first 32 bytes.
+                Label1.Invoke(ByteCounterd, new object[] { totalbytes + 32 });
                 i += 32;
             }
 
             // now we download the remainder less than 32 bytes
             if (remainder > 0)
             {
-                // This waits for more than remainder bytes, so it returns only once at least
-                // remainder + 1 bytes have arrived.
-                while (SerialPort1.BytesToRead <= remainder)
+                // This waits until the remainder bytes have arrived.
+                while (SerialPort1.BytesToRead < remainder)
                 {
                     // wait until enough bytes are in the USB port
                 }
@@ -257,8 +259,7 @@ namespace WindowsApplication1
                 // offset the block loop reached.
                 SerialPort1.Read(in_data, size - remainder, remainder);
                 totalbytes += 32;  // this is the rounded up figure
-                // The count shown is the rounded-up block count plus the tail, not the true number
-                // of bytes read.
+                // The count shown is the bytes of the full blocks plus the tail.
                 Label1.Invoke(ByteCounterd, new object[] { totalbytes + remainder });
             }
 
@@ -305,13 +306,13 @@ namespace WindowsApplication1
 
         private void SaveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         { // here we get the path, bin and filename of the saved file
-            // An empty name writes nothing. Otherwise the temp image is appended to the chosen
-            // file, not written over it.
+            // An empty name writes nothing. Otherwise the temp image is written over the chosen
+            // file.
             if (Operators.CompareString(SaveFileDialog1.FileName, "", false) != 0)
             {
                 byte[] save_buffer;
                 save_buffer = My.MyProject.Computer.FileSystem.ReadAllBytes(EEPROM_Image);
-                My.MyProject.Computer.FileSystem.WriteAllBytes(SaveFileDialog1.FileName, save_buffer, true);
+                My.MyProject.Computer.FileSystem.WriteAllBytes(SaveFileDialog1.FileName, save_buffer, false);
             }
         }
 
@@ -406,6 +407,7 @@ namespace WindowsApplication1
             // cmd holds the download mode chosen by the button that opened this dialog: 1 for RAM
             // and run, 3 for EEPROM and run, 2 for EEPROM and stop.
             DownLoad(msg, cmd);
+            Marshal.FreeHGlobal(msg);
         }
 
         private void Button6_Click(object sender, EventArgs e)

@@ -73,7 +73,8 @@ public class ShownFormTests
             Assert.StartsWith("00 ->    03 0A 11 18 1F 26 2D 34 64 00 49", form.RichTextBox1.Text);
             Assert.Equal(image, File.ReadAllBytes(TempImage(form)));
 
-            string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".binary");
+            // saved over an older file
+            string saved = FormTests.TempFile(1, 2, 3);
             FormTests.ChooseFile(form.SaveFileDialog1, saved);
             Assert.Equal(image, File.ReadAllBytes(saved));
         });
@@ -82,11 +83,13 @@ public class ShownFormTests
     [Fact]
     public void LoadEepromAndRun_FillsTheEeprom_LoadRamAndRun_LeavesIt()
     {
-        var image = Image(70, 5);
+        // a whole number of 32-byte blocks
+        var image = Image(96, 5);
         Shown(form =>
         {
             LoadFile(form, 3, image);
             Upload(form);
+            Assert.Equal("96", form.Label1.Text);
             Assert.Equal(image, File.ReadAllBytes(TempImage(form)));
             LoadFile(form, 1, Image(40, 9));
             Upload(form);
