@@ -41,11 +41,8 @@ namespace WindowsApplication1
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            IntPtr mptr;
-            string mstr = null;
             hwnd = Handle;
-            mstr = "";
-            mptr = Marshal.StringToHGlobalAnsi(mstr); // get pointer
+            IntPtr mptr = Marshal.StringToHGlobalAnsi(""); // get pointer
             // The path is the empty string and preferences are not stored, so the library uses its
             // defaults. The window handle is narrowed to 32 bits.
             Init((uint)(int)hwnd, false, mptr);
@@ -56,12 +53,11 @@ namespace WindowsApplication1
         {
             Label1.Text = "00000";
             RichTextBox1.Clear();
-            var myButton = (Button)sender;
             string inString = @"bin\Bootloader.binary";
             var msg = Marshal.StringToHGlobalAnsi(inString);
             // Command 1 sends the loader to the board. SearchPorts then looks for the line that
             // loader prints.
-            DownLoad(msg, (byte)1);
+            DownLoad(msg, 1);
             Marshal.FreeHGlobal(msg);
             SearchPorts();
         }
@@ -98,7 +94,6 @@ namespace WindowsApplication1
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    var myessage = ex;
                     PortBusy = true;
                     ProjectData.ClearProjectError();
                 }
@@ -121,7 +116,6 @@ namespace WindowsApplication1
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        var myessage = ex;
                         ProjectData.ClearProjectError();
                     }
 
@@ -135,7 +129,7 @@ namespace WindowsApplication1
                         // now you can start and run the Upload subroutine
                         if (!ProgramUpload.IsBusy)
                         {
-                            SerialPort1.BaudRate = Conversions.ToInteger("115200");
+                            SerialPort1.BaudRate = 115200;
                             SerialPort1.Open();
                             ProgramUpload.RunWorkerAsync();
                         }
@@ -215,7 +209,7 @@ namespace WindowsApplication1
             // The image length is the 16-bit little-endian word at offsets 8 and 9 of the first 32
             // bytes; e.g. 0x34 at 9 and 0x12 at 8 give 0x1234 = 4660 bytes. The buffer shrinks to
             // exactly that many bytes, so reads past size would overrun it.
-            Array.Resize(ref in_data, size-1+1); // from 0 to size - 1
+            Array.Resize(ref in_data, size); // from 0 to size - 1
             // Bytes past the last full 32-byte block; e.g. size 100 gives 4, which are read after
             // the loop.
             remainder = size % 32;
@@ -343,7 +337,7 @@ namespace WindowsApplication1
         {
             var myline_string = new System.Text.StringBuilder();
             myline_string.Append("00 ->    ");
-            for (int myh = 0, loopTo = sourceArray.Length - 1; myh <= loopTo; myh++)
+            for (int myh = 0; myh < sourceArray.Length; myh++)
             {
                 // Each value is parsed as a number to decide on zero padding, so every byte prints
                 // as two hex digits; e.g. 10 gives "0A".
@@ -352,7 +346,7 @@ namespace WindowsApplication1
                     myline_string.Append("0");
                 }
 
-                myline_string.Append(Conversion.Hex(sourceArray[myh]).ToString());
+                myline_string.Append(Conversion.Hex(sourceArray[myh]));
                 if (myh < sourceArray.Length - 1)
                 {
                     myline_string.Append(" ");
@@ -402,8 +396,7 @@ namespace WindowsApplication1
         private void OpenFileDialog2_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
 
-            var argmsg = OpenFileDialog2.FileName;
-            var msg = Marshal.StringToHGlobalAnsi(argmsg);
+            var msg = Marshal.StringToHGlobalAnsi(OpenFileDialog2.FileName);
             // cmd holds the download mode chosen by the button that opened this dialog: 1 for RAM
             // and run, 3 for EEPROM and run, 2 for EEPROM and stop.
             DownLoad(msg, cmd);
