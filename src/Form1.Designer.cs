@@ -76,7 +76,7 @@ namespace WindowsApplication1
         public static extern void Init(uint hWin, bool storeprefs, IntPtr regpath);
 
         [DllImport("Propellent", EntryPoint = "GetPropellerVersion", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-        public static extern IntPtr glv();
+        public static extern IntPtr GetPropellerVersion();
 
         [DllImport("Propellent", EntryPoint = "ShowEditPorts", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         public static extern IntPtr EditPorts();

@@ -152,9 +152,9 @@ namespace WindowsApplication1
         // This is the routine that downloads the eeprom image from the Parallax spin code
         private void ProgramUpload_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         { // Do the serial connection here
-            var ByteDisplayer = new mydelegate(DisplayBin);
+            var ByteDisplayer = new DisplayBinDelegate(DisplayBin);
 
-            var ByteCounterd = new mydelegate2(ByteCounter);
+            var ByteCountDisplayer = new ByteCounterDelegate(ByteCounter);
             int size;
             var stopWatch = new Stopwatch();
             remainder = 0;
@@ -237,7 +237,7 @@ namespace WindowsApplication1
                 // The worker thread must not touch controls directly, so label and text box
                 // updates are marshalled to the UI thread through Invoke. The count takes in the
                 // first 32 bytes.
-                Label1.Invoke(ByteCounterd, new object[] { totalbytes + 32 });
+                Label1.Invoke(ByteCountDisplayer, new object[] { totalbytes + 32 });
                 i += 32;
             }
 
@@ -254,7 +254,7 @@ namespace WindowsApplication1
                 SerialPort1.Read(in_data, size - remainder, remainder);
                 totalbytes += 32;  // this is the rounded up figure
                 // The count shown is the bytes of the full blocks plus the tail.
-                Label1.Invoke(ByteCounterd, new object[] { totalbytes + remainder });
+                Label1.Invoke(ByteCountDisplayer, new object[] { totalbytes + remainder });
             }
 
 
@@ -272,9 +272,9 @@ namespace WindowsApplication1
             Label1.Text = Conversions.ToString(count);
         }
 
-        private void DisplayBin(byte[] count)
+        private void DisplayBin(byte[] bytes)
         {
-            RichTextBox1.AppendText(ToBracedString(count));
+            RichTextBox1.AppendText(ToHexDump(bytes));
             foreach (Control mycontrol in Controls)
             {
                 if (mycontrol is Button)
@@ -330,10 +330,10 @@ namespace WindowsApplication1
             Label2.Text = System.Linq.Enumerable.SequenceEqual(file_buffer, image_buffer) ? "Match" : "No Match";
         }
 
-        public delegate void mydelegate(byte[] mybyte);
-        public delegate void mydelegate2(int myint);
+        public delegate void DisplayBinDelegate(byte[] mybyte);
+        public delegate void ByteCounterDelegate(int myint);
 
-        public string ToBracedString<T>(T[] sourceArray)
+        public string ToHexDump<T>(T[] sourceArray)
         {
             var myline_string = new System.Text.StringBuilder();
             myline_string.Append("00 ->    ");

@@ -46,12 +46,12 @@ public class FormTests
     }
 
     [Fact]
-    public void ToBracedString_BreaksEvery16BytesWithTheOffset()
+    public void ToHexDump_BreaksEvery16BytesWithTheOffset()
     {
         var bytes = new byte[0x120];
         for (int i = 0; i < bytes.Length; i++)
             bytes[i] = (byte)i;
-        string text = new Form1().ToBracedString(bytes);
+        string text = new Form1().ToHexDump(bytes);
         Assert.StartsWith("00 ->    00 01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0E 0F \r10 ->    10 11", text);
         Assert.Contains("EF \rF0 ->    F0", text);
         Assert.Contains("FF \r100 ->  00 01", text);
